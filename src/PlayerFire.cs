@@ -212,6 +212,7 @@ public class PlayerFire : MonoBehaviour {
 				
 		
 		tankHealth = 0;
+		bestScore = PlayerPrefs.GetInt("bestScore");
 		startTime = 10.0f;
 		
 		clockFGMaxWidth = clockFG.width;
@@ -610,7 +611,7 @@ public class PlayerFire : MonoBehaviour {
 		}
 		
 		
-		GUI.Label(new Rect(SH * 0.15f,SH * 0.34f, SH*0.25f, SH*0.25f), DplayerGunBurst+" / âˆž", guiSkin.customStyles[4]);
+		GUI.Label(new Rect(SH * 0.15f,SH * 0.34f, SH*0.25f, SH*0.25f), DplayerGunBurst+" / \u221E", guiSkin.customStyles[4]);
 		GUI.Label(new Rect(SH * 0.15f,SH * 0.48f, SH*0.25f, SH*0.25f), counterRL+" / 8", guiSkin.customStyles[4]);
 		GUI.Label(new Rect(SH * 0.13f,SH * 0.645f, SH*0.25f, SH*0.25f), playerGunBurst + " / "+countReload, guiSkin.customStyles[4]);
 
@@ -964,7 +965,7 @@ public class PlayerFire : MonoBehaviour {
 			{
 			    PlayAudioClip(enemyDie2, hit.point, 1, 25);
 				hit.collider.gameObject.GetComponent<Animation>()["Daying_on_belt"].layer = 4;
-				hit.collider.GetComponent<Animation>()["Daying_on_back"].speed = 0.4f;
+				hit.collider.GetComponent<Animation>()["Daying_on_belt"].speed = 0.4f;
 				hit.collider.gameObject.GetComponent<Animation>().Play("Daying_on_belt");
 				hit.collider.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
 				Destroy (hit.collider.gameObject, 3.55f);

@@ -407,6 +407,8 @@ public class PlayerFire1 : MonoBehaviour
 		
 		tankHealth = 0;
 		
+		bestScore = PlayerPrefs.GetInt("bestScore");
+		
 		// startTime holds a boxed float because the field is typed as object.
 		startTime = 10.0f;
 		
@@ -587,8 +589,7 @@ public class PlayerFire1 : MonoBehaviour
 			if(isDeathAds)
 				isDeathAds = false;
 
-			// bestScore starts at 0 each time the scene loads; the value saved in PlayerPrefs is
-			// what the HUD shows.
+			// bestScore starts from the value saved in PlayerPrefs, which is what the HUD shows.
 			if(score > bestScore) {
 				bestScore = score;
 				PlayerPrefs.SetInt("bestScore", bestScore);
@@ -1580,12 +1581,11 @@ public class PlayerFire1 : MonoBehaviour
 
 		Destroy(prefebBloodHit, 0.5f);
 		
-		// A rocket takes 2 off the shared counter, so with the usual value of 2 it kills in one
-		// hit. The counter is one field for all enemies and goes back to 2 only when something is
-		// killed.
+		// A rocket takes 2 off the shared counter and kills in one hit, even when a bullet has
+		// left it at 1. The counter is one field for all enemies and goes back to 2 on a kill.
 		enemyPower = enemyPower - 2;
 		
-		if ((enemyPower == 0)) {
+		if ((enemyPower <= 0)) {
 
             hit.collider.enabled = false;
 
@@ -1625,7 +1625,7 @@ public class PlayerFire1 : MonoBehaviour
 		
 		enemyPower = enemyPower - 2;
 		
-		if ((enemyPower == 0)) {
+		if ((enemyPower <= 0)) {
 
             hit.collider.enabled = false;
 
@@ -1662,7 +1662,7 @@ public class PlayerFire1 : MonoBehaviour
 
 				hit.collider.gameObject.GetComponent<Animation>()["Daying_on_belt"].layer = 4;
 
-				hit.collider.GetComponent<Animation>()["Daying_on_back"].speed = 0.4f; 
+				hit.collider.GetComponent<Animation>()["Daying_on_belt"].speed = 0.4f; 
 
 				hit.collider.gameObject.GetComponent<Animation>().Play("Daying_on_belt");
 				
@@ -1718,7 +1718,7 @@ public class PlayerFire1 : MonoBehaviour
 
                 hit.collider.gameObject.GetComponent<Animation>()["Daying_on_belt"].layer = 4;
 
-                hit.collider.GetComponent<Animation>()["Daying_on_back"].speed = 0.4f;
+                hit.collider.GetComponent<Animation>()["Daying_on_belt"].speed = 0.4f;
 
                 hit.collider.gameObject.GetComponent<Animation>().Play("Daying_on_belt");
 

@@ -659,7 +659,7 @@ public class PlayerFire2 : MonoBehaviour
 			changeWeapon();
 		}
 		
-		GUI.Label(new Rect( SH*0.15f, SH*0.34f, SH*0.25f,SH*0.25f),DplayerGunBurst  +" / âˆž",guiSkin.customStyles[4]);
+		GUI.Label(new Rect( SH*0.15f, SH*0.34f, SH*0.25f,SH*0.25f),DplayerGunBurst  +" / \u221E",guiSkin.customStyles[4]);
 		GUI.Label(new Rect(SH*0.15f, SH*0.48f, SH*0.25f,SH*0.25f),counterRL+" / 12",guiSkin.customStyles[4]);
 		
 		GUI.Label(new Rect(SH*0.13f , SH*0.645f, SH*0.25f,SH*0.25f),playerGunBurst+" / "+countReload,guiSkin.customStyles[4]);
@@ -1279,11 +1279,10 @@ public class PlayerFire2 : MonoBehaviour
 	public virtual void HitSniperEnemy_RL(){
 					GameObject bloodSplash = Instantiate(bloodEffect, hit.point, transform.rotation)as GameObject;
 					Destroy(bloodSplash, 0.5f);
-					// A rocket takes 2 off enemyPower, so one rocket kills an enemy at the default
-					// power of 2. The == 0 test fails if enemyPower was already odd, for example 1
-					// left by a rifle hit on another enemy, because 1 - 2 = -1.
+					// A rocket takes 2 off enemyPower, so one rocket kills an enemy at once, also
+					// when a rifle hit on another enemy has left it at 1.
 					enemyPower -=2;
-					if (enemyPower == 0)
+					if (enemyPower <= 0)
 					{
 						// The collider is disabled first so that later rays pass through the dying
 						// enemy and cannot count the kill twice.
@@ -1312,7 +1311,7 @@ public class PlayerFire2 : MonoBehaviour
 					GameObject bloodSplash = Instantiate(bloodEffect, hit.point, transform.rotation)as GameObject;
 					Destroy(bloodSplash, 0.5f);
 					enemyPower -=2;
-					if (enemyPower == 0)
+					if (enemyPower <= 0)
 					{
 						hit.collider.enabled = false;
 						
@@ -1343,9 +1342,7 @@ public class PlayerFire2 : MonoBehaviour
 						{
 							PlayAudioClip(enemyDie2, hit.point, 1f, 25f);	
 						    hit.collider.gameObject.GetComponent<Animation>()["Daying_on_belt"].layer = 4;
-							// This sets the speed of Daying_on_back even though Daying_on_belt is
-							// the clip that plays, so the belt clip runs at its own speed.
-							hit.collider.GetComponent<Animation>()["Daying_on_back"].speed = 0.4f;
+							hit.collider.GetComponent<Animation>()["Daying_on_belt"].speed = 0.4f;
 					hit.collider.gameObject.GetComponent<Animation>().Play("Daying_on_belt");	
 							hit.collider.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
 							

@@ -116,8 +116,6 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static void Log(object message) => EngineHost.Say("print: " + message);
-
         public static void DrawLine(Vector3 start, Vector3 end, Color color)
         {
         }

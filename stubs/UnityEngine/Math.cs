@@ -8,12 +8,6 @@ namespace UnityEngine
     public struct Vector2
     {
         public float x, y;
-
-        public Vector2(float x, float y)
-        {
-            this.x = x;
-            this.y = y;
-        }
     }
 
     public struct Vector3
@@ -27,7 +21,6 @@ namespace UnityEngine
             this.z = z;
         }
 
-        public static Vector3 forward => new Vector3(0, 0, 1);
         public float sqrMagnitude => x * x + y * y + z * z;
         public float magnitude => (float)Math.Sqrt(sqrMagnitude);
         public Vector3 normalized => magnitude > 0 ? this * (1 / magnitude) : this;

@@ -9,7 +9,7 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled { get; set; } = true;
-        public float radius { get; set; } = 0.5f;
+        public float radius { get; } = 0.5f;
     }
 
     public class CapsuleCollider : Collider

@@ -46,8 +46,8 @@ public class Scene
         Script = (MonoBehaviour)Player.GetComponent(type);
         var properties = (PlayerProperties)Player.AddComponent(typeof(PlayerProperties));
         int weapon = (int)type.GetField("SelWeapon").GetValue(Script);
-        properties.GunTT = Gun("GunTT", weapon == 1, "TTFire", 0.25f, "TTReload", 1f);
-        properties.GunMachine = Gun("GunMachine", weapon == 2, "Fire", 0.1f, "Reload", 2f);
+        properties.GunTT = Gun("GunTT", weapon == 1, ("TTFire", 0.25f), ("TTReload", 1f));
+        properties.GunMachine = Gun("GunMachine", weapon == 2, ("Fire", 0.1f), ("Reload", 2f));
         properties.RL = Gun("RL", weapon == 3);
         foreach (var field in type.GetFields(BindingFlags.Public | BindingFlags.Instance))
         {
@@ -66,12 +66,12 @@ public class Scene
         EngineHost.Output = output;
     }
 
-    GameObject Gun(string name, bool shown, params object[] clips)
+    GameObject Gun(string name, bool shown, params (string name, float length)[] clips)
     {
         var gun = new GameObject(name);
         var animation = (Animation)gun.AddComponent(typeof(Animation));
-        for (int i = 0; i < clips.Length; i += 2)
-            animation.AddClip(new AnimationClip { name = (string)clips[i], length = (float)clips[i + 1] }, (string)clips[i]);
+        foreach (var clip in clips)
+            animation.AddClip(new AnimationClip { name = clip.name, length = clip.length }, clip.name);
         gun.SetActive(shown);
         return gun;
     }
@@ -116,8 +116,9 @@ public class Scene
                 Target(tag, tag, null);
         if (!first)
         {
-            Target(second ? "Heli_Enemy" : "heli_enemy123", second ? "Heli_Enemy" : "heli_enemy123", GameObject.Find("Heli_1"));
-            Target(second ? "Heli2_Enemy" : "heli_enemy456", second ? "Heli2_Enemy" : "heli_enemy456", GameObject.Find("Heli_2"));
+            var helicopters = second ? new[] { "Heli_Enemy", "Heli2_Enemy" } : new[] { "heli_enemy123", "heli_enemy456" };
+            Target(helicopters[0], helicopters[0], GameObject.Find("Heli_1"));
+            Target(helicopters[1], helicopters[1], GameObject.Find("Heli_2"));
         }
     }
 

@@ -50,7 +50,7 @@ namespace UnityEngine
 
         public static Quaternion identity => new Quaternion(0, 0, 0, 1);
 
-        // A turn about the vertical axis, then a tilt, so that Vector3.forward points along forward.
+        // A turn about the vertical axis, then a tilt, so that the forward axis (0, 0, 1) points along forward.
         public static Quaternion LookRotation(Vector3 forward)
         {
             var f = forward.normalized;

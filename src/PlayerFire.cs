@@ -60,14 +60,18 @@ public class PlayerFire : MonoBehaviour {
 	public System.Object    x;
     
 	public float speed = 0.8f;
-	public int enemyPower = 2;						// Enemy Power To die after Number Of hits
+	private Hashtable enemyPowers = new Hashtable();
+	public int enemyPower {							// Enemy Power To die after Number Of hits, one count per enemy
+		get { return enemyPowers.ContainsKey(hit.collider) ? (int)enemyPowers[hit.collider] : 2; }
+		set { enemyPowers[hit.collider] = value; }
+	}
 	public int playerGunBurst = 30;
 	public int DplayerGunBurst = 8;
 	public int rlGunBurst = 1;
     
 	public int timeReload;							// Player Gun Time to Reload
 	public int DtimeReload;
-	public int DFireTime;
+	public float DFireTime;
 	
 	public int countReload = 90;					// Gun Reload Counter
 	
@@ -114,8 +118,8 @@ public class PlayerFire : MonoBehaviour {
 	
 	public AnimationClip aniFire, aniReload, aniGetHit, hit1, hit2;
         
-    private float SW = Screen.width;
-    private float SH = Screen.height;
+    private float SW;
+    private float SH;
     
     	
 	public GUISkin guiSkin;
@@ -192,6 +196,8 @@ public class PlayerFire : MonoBehaviour {
 	public bool isbreathe = false;
     
     void Start () {
+		SW = Screen.width;
+		SH = Screen.height;
 		
 		stage = 1;
 		isSnipper = false;
@@ -526,7 +532,8 @@ public class PlayerFire : MonoBehaviour {
         
         if(GUI.Button(new Rect(SW * 0.16f, SH * 0.45f, SH*0.3f, SH*0.1f), string.Empty, guiSkin.customStyles[0]))
         {
-        	AudioListener.volume = 1;
+        	if(PlayerPrefs.GetString("SoundOn") == "True")
+            	AudioListener.volume = 1;
         	if(PlayerPrefs.GetString("SoundOn") == "True")
             	GetComponent<AudioSource>().PlayOneShot(buttonClick,2);
             isPause = false;
@@ -536,7 +543,8 @@ public class PlayerFire : MonoBehaviour {
         
         if(GUI.Button(new Rect(SW * 0.41f, SH * 0.45f, SH*0.3f, SH*0.1f), string.Empty, guiSkin.customStyles[1]))
         {
-            AudioListener.volume = 1;
+        	if(PlayerPrefs.GetString("SoundOn") == "True")
+            	AudioListener.volume = 1;
         	if(PlayerPrefs.GetString("SoundOn") == "True")
             	GetComponent<AudioSource>().PlayOneShot(buttonClick,2);
         	StartCoroutine(Load());
@@ -641,12 +649,12 @@ public class PlayerFire : MonoBehaviour {
 			// for RL //
 			if(SelWeapon == WEAPON_RL)
 				if(counterRL <= 0 && !(Time.time <= DFireTime)){
-					DFireTime = (int)(Time.time + 1);
+					DFireTime = Time.time + 1;
 					if(PlayerPrefs.GetString("SoundOn") == "True")
 						AudioSource.PlayClipAtPoint(EmptyBurstSound, transform.position);
 				}
 				else if(!(Time.time <= DFireTime)){
-					DFireTime = (int)(Time.time + 1);
+					DFireTime = Time.time + 1;
 					// play fire burst.
 					StartCoroutine(CameraJerk());
 				}

@@ -12,7 +12,11 @@ public class PlayerFire1 : MonoBehaviour
 	
 	public float speed = 0.8f;
 	
-	public int enemyPower = 2;	
+	private Hashtable enemyPowers = new Hashtable();
+	public int enemyPower {	// one count per enemy, kept for the collider that hit struck
+		get { return enemyPowers.ContainsKey(hit.collider) ? (int)enemyPowers[hit.collider] : 2; }
+		set { enemyPowers[hit.collider] = value; }
+	}
 	
 	public int playerGunBurst = 30;
 	
@@ -24,7 +28,7 @@ public class PlayerFire1 : MonoBehaviour
 	
 	public int DtimeReload;
 	
-	public int DFireTime;
+	public float DFireTime;
 	
 	public int countReload = 90; 
 	
@@ -219,9 +223,9 @@ public class PlayerFire1 : MonoBehaviour
 
     public AnimationClip hit2;
 
-    private float SW = Screen.width;
+    private float SW;
 	
-	private float SH = Screen.height;
+	private float SH;
 	
 	public GUISkin guiSkin;
 	
@@ -357,7 +361,8 @@ public class PlayerFire1 : MonoBehaviour
 
 	void Start ()
 	{    
-        
+        SW = Screen.width;
+        SH = Screen.height;
 
         // Health bar sizes are fractions of screen height so the layout scales with resolution.
         // Example at 1080: 358 x 46 at (183, 70).
@@ -707,8 +712,9 @@ public class PlayerFire1 : MonoBehaviour
 		 
 		if (GUI.Button(new Rect(SW*0.16f, SH* 0.45f, (SH * 0.2f), (SH * 0.2f)), "", guiSkin.customStyles[0])) {
 			
-			// Pausing sets volume to 0, so each of these buttons restores it.
-			AudioListener.volume = 1.0f;
+			// Pausing sets volume to 0, so each of these buttons restores it when sound is on.
+			if (PlayerPrefs.GetString("SoundOn") == "True")
+				AudioListener.volume = 1.0f;
 			
 			if (PlayerPrefs.GetString("SoundOn") == "True")
 					GetComponent<AudioSource>().PlayOneShot(buttonClick, 2.0f);
@@ -720,7 +726,8 @@ public class PlayerFire1 : MonoBehaviour
 		
 		if (GUI.Button(new Rect(SW*0.41f, SH*0.45f, (SH * 0.2f), (SH * 0.2f)), "", guiSkin.customStyles[1])) {
 			
-			AudioListener.volume = 1.0f;
+			if (PlayerPrefs.GetString("SoundOn") == "True")
+				AudioListener.volume = 1.0f;
 			
 			if (PlayerPrefs.GetString("SoundOn") == "True")
 					GetComponent<AudioSource>().PlayOneShot(buttonClick, 2.0f);
@@ -886,12 +893,10 @@ public class PlayerFire1 : MonoBehaviour
 			
 			if (SelWeapon == WEAPON_RL) {
 				
-				// DFireTime is truncated to whole seconds. Example: a shot at 3.7 s sets it to 4,
-				// so the next shot is allowed after 4.0 s, a gap of 0.3 to 1 s depending on when
-				// the shot lands within the second.
+				// Example: a shot at 3.7 s sets DFireTime to 4.7, so the next shot is allowed after 4.7 s.
 				if (counterRL <= 0 && Time.time > DFireTime) {
 					
-					DFireTime = (int)(Time.time + 1);
+					DFireTime = Time.time + 1;
 					
 					if (PlayerPrefs.GetString("SoundOn") == "True")
 						AudioSource.PlayClipAtPoint(EmptyBurstSound, transform.position);
@@ -899,7 +904,7 @@ public class PlayerFire1 : MonoBehaviour
 
 				else if(Time.time > DFireTime) {
 				
-					DFireTime = (int)(Time.time + 1);
+					DFireTime = Time.time + 1;
 				
 					StartCoroutine(CameraJerk());
 				}
@@ -1581,8 +1586,8 @@ public class PlayerFire1 : MonoBehaviour
 
 		Destroy(prefebBloodHit, 0.5f);
 		
-		// A rocket takes 2 off the shared counter and kills in one hit, even when a bullet has
-		// left it at 1. The counter is one field for all enemies and goes back to 2 on a kill.
+		// A rocket takes 2 off the enemy's counter and kills in one hit, even when a bullet has
+		// left it at 1.
 		enemyPower = enemyPower - 2;
 		
 		if ((enemyPower <= 0)) {
@@ -1682,8 +1687,7 @@ public class PlayerFire1 : MonoBehaviour
 
         Destroy(prefebBloodHit, 0.5f);
 
-        // Bullets take 1, so a fresh counter of 2 needs two hits. The counter is shared across
-        // targets and reset to 2 only when a kill happens.
+        // Bullets take 1, so a fresh counter of 2 needs two hits on the same enemy.
         enemyPower--;
 
         if ((enemyPower == 0))

@@ -73,7 +73,11 @@ public class PlayerFire2 : MonoBehaviour
 	public object x;
 
 	public  float speed = 0.8f;
-	public int enemyPower = 2; //Enemy health....
+	private Hashtable enemyPowers = new Hashtable();
+	public int enemyPower { //Enemy health...., one count per enemy
+		get { return enemyPowers.ContainsKey(hit.collider) ? (int)enemyPowers[hit.collider] : 2; }
+		set { enemyPowers[hit.collider] = value; }
+	}
 	
 	public int playerGunBurst = 30;
 	public int DplayerGunBurst = 8;
@@ -83,7 +87,7 @@ public class PlayerFire2 : MonoBehaviour
 	public int DtimeReload;
 	
 	
-	public int DFireTime;//Fire Button Response with   Hit Ray
+	public float DFireTime;//Fire Button Response with   Hit Ray
 	public int countReload = 240;//GunBurst....
 
 	public int counterRL = 12; //RL gun Burst....
@@ -159,8 +163,8 @@ public class PlayerFire2 : MonoBehaviour
 	public AnimationClip hit1 ;
 	public AnimationClip hit2 ;
 	
-	float SW = Screen.width;
-	float SH = Screen.height;
+	float SW;
+	float SH;
 	
 	
 	
@@ -283,7 +287,8 @@ public class PlayerFire2 : MonoBehaviour
 	
 		public virtual void Start()
 	{
-		
+		SW = Screen.width;
+		SH = Screen.height;
 		MIniTanksBulletCollision.isDrawBloodTexture = false;
 		btnHealthWidth = (int)(SH*0.332f);
 		btnHealthHeight =(int)( SH *0.043f);
@@ -563,7 +568,8 @@ public class PlayerFire2 : MonoBehaviour
 		
 		if(GUI.Button(new Rect(SW*0.18f, SH*0.50f, SH*0.2f, SH*0.2f),string.Empty,guiSkin.customStyles[0]))//continue
 		{
-			AudioListener.volume = 1;
+			if( PlayerPrefs.GetString("SoundOn")=="True")
+				AudioListener.volume = 1;
 			if( PlayerPrefs.GetString("SoundOn")=="True")
 			GetComponent<AudioSource>().PlayOneShot(buttonClick, 2f);
 			Time.timeScale = 1;
@@ -571,7 +577,8 @@ public class PlayerFire2 : MonoBehaviour
 		}
 		
 	if(GUI.Button(new Rect(SW*0.43f , SH*0.5f, SH*0.2f, SH*0.2f),string.Empty,guiSkin.customStyles[1]))//restart
-		{AudioListener.volume = 1;
+		{if( PlayerPrefs.GetString("SoundOn")=="True")
+				AudioListener.volume = 1;
 			if( PlayerPrefs.GetString("SoundOn")=="True")
 				GetComponent<AudioSource>().PlayOneShot(buttonClick, 2f);                
 			StartCoroutine(Load());
@@ -698,16 +705,15 @@ public class PlayerFire2 : MonoBehaviour
                  if(SelWeapon == WEAPON_RL)
                 if(counterRL <= 0 && Time.time > DFireTime)// No burst
                 	{
-					// Empty rocket clicks and rocket shots are throttled to about one per second.
-					// The cast to int floors the time, so the real gap can be close to 0–1 s.
-					DFireTime = (int)(Time.time+1);
+					// Empty rocket clicks and rocket shots are throttled to one per second.
+					DFireTime = Time.time+1;
                      if( PlayerPrefs.GetString("SoundOn")=="True")
 					  AudioSource.PlayClipAtPoint(EmptyBurstSound, transform.position);
 				   }
 				   else
 				   if(Time.time > DFireTime)
 				   {
-					DFireTime = (int)(Time.time+1);
+					DFireTime = Time.time+1;
 						
 					     StartCoroutine(CameraJerk());
 				   }
@@ -1280,7 +1286,7 @@ public class PlayerFire2 : MonoBehaviour
 					GameObject bloodSplash = Instantiate(bloodEffect, hit.point, transform.rotation)as GameObject;
 					Destroy(bloodSplash, 0.5f);
 					// A rocket takes 2 off enemyPower, so one rocket kills an enemy at once, also
-					// when a rifle hit on another enemy has left it at 1.
+					// when a rifle hit has left it at 1.
 					enemyPower -=2;
 					if (enemyPower <= 0)
 					{
@@ -1360,9 +1366,8 @@ public class PlayerFire2 : MonoBehaviour
 	public virtual void HitStaticEnemyRifle(){
 					GameObject bloodSplash = Instantiate(bloodEffect, hit.point, transform.rotation)as GameObject;
 					Destroy(bloodSplash, 0.5f);
-					// enemyPower is one counter shared by all enemies, not a value per enemy. With
-					// the default of 2, the second bullet that lands on any enemy kills whichever
-					// enemy it hits, and the counter then resets to 2.
+					// enemyPower is counted per enemy: with the default of 2, the second bullet that
+					// lands on the same enemy kills it.
 					enemyPower--;
 					if (enemyPower == 0)
 					{

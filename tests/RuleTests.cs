@@ -10,15 +10,16 @@ public class RuleTests
     [InlineData("PlayerFire")]
     [InlineData("PlayerFire1")]
     [InlineData("PlayerFire2")]
-    public void EnemyPowerIsSharedSoTheSecondBulletOnAnyEnemyKills(string script)
+    public void EachEnemyCountsItsOwnHitsSoABulletOnAnotherDoesNotKill(string script)
     {
         var scene = Start(script);
         scene.Commands("frames 1", Gun);
         scene.Shoot("StaticEnemyGun1");
         scene.Shoot("StaticEnemyGun2");
-        Assert.True(Object("StaticEnemyGun1").GetComponent<Collider>().enabled);
-        Assert.False(Object("StaticEnemyGun2").GetComponent<Collider>().enabled);
-        Assert.Equal(2, scene.Field<int>("enemyPower"));
+        Assert.True(Object("StaticEnemyGun2").GetComponent<Collider>().enabled);
+        scene.Shoot("StaticEnemyGun1");
+        Assert.False(Object("StaticEnemyGun1").GetComponent<Collider>().enabled);
+        Assert.True(Object("StaticEnemyGun2").GetComponent<Collider>().enabled);
     }
 
     [Theory]
@@ -29,11 +30,10 @@ public class RuleTests
     {
         var scene = Start(script);
         scene.Commands("frames 1", Gun);
-        scene.Shoot("StaticEnemyGun1");
+        scene.Shoot(target);
         var collider = Object(target).GetComponent<Collider>();
         scene.Commands(Rockets, "aim " + target, "key Z 1");
         Assert.False(collider.enabled);
-        Assert.Equal(2, scene.Field<int>("enemyPower"));
         scene.Commands("wait 1.1", Gun);
         scene.Shoot("StaticEnemyGun1", 2);
         Assert.False(Object("StaticEnemyGun1").GetComponent<Collider>().enabled);
@@ -69,6 +69,19 @@ public class RuleTests
         scene.Commands("wait 4.1", Gun, scope);
         Assert.True(Object("GunMachine").activeSelf);
         Assert.True(Said("fov: 10"));
+    }
+
+    [Theory]
+    [InlineData("PlayerFire", 350)]
+    [InlineData("PlayerFire1", 350)]
+    [InlineData("PlayerFire2", 400)]
+    public void WithTheSoundOffResumingAfterAPauseKeepsItOff(string script, int y)
+    {
+        var scene = Start(script);
+        PlayerPrefs.SetString("SoundOn", "False");
+        scene.Commands("frames 1", Pause, "frames 1", $"click 300 {y}", "frames 1");
+        Assert.False(PlayerFire.isPause || PlayerFire1.isPause || PlayerFire2.isPause);
+        Assert.Equal(0, AudioListener.volume);
     }
 
     [Theory]

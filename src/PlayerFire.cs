@@ -279,9 +279,8 @@ public class PlayerFire : MonoBehaviour {
 			isbreathe = true;
 		
 		if(SPlayerProperties.GunMachine.GetComponent<Animation>().isPlaying == false && SelWeapon == WEAPON_GUN){
-			float temp  =   character.transform.position.y;
 			Vector3 tempVector  =   character.transform.position;
-			tempVector.y = temp;
+			tempVector.y = character.transform.position.y;
 			character.transform.position   = tempVector;
 		}
 		
@@ -720,9 +719,8 @@ public class PlayerFire : MonoBehaviour {
 			if(playerGunBurst > 0){
 				playerGunBurst--;
 				checkHit();
-				float temp  =   transform.position.y + 0.05f;
 				Vector3 tempVector  =   character.transform.position;
-				tempVector.y = temp;
+				tempVector.y = transform.position.y + 0.05f;
 				character.transform.position   = tempVector;
 			}
 			
@@ -737,9 +735,8 @@ public class PlayerFire : MonoBehaviour {
 				SPlayerProperties.GunTT.GetComponent<Animation>().Play("TTFire");
 				AudioSource.PlayClipAtPoint(TTFireSound, transform.position);
 				checkHit();
-				float temp  =   transform.position.y;
 				Vector3 tempVector  =   character.transform.position;
-				tempVector.y = temp;
+				tempVector.y = transform.position.y;
 				character.transform.position   = tempVector;
 				
                 DplayerGunBurst--;
@@ -759,9 +756,8 @@ public class PlayerFire : MonoBehaviour {
 			prefebRL  =	(GameObject)Instantiate (rlRocket, rlRocket.transform.position, rlRocket.transform.rotation);
 	    	prefebRL.GetComponent<Rigidbody>().AddForce(transform.TransformDirection(new Vector3(-75,75, 5000)));
 				
-			float temp  =   transform.position.y + 0.035f;
 			Vector3 tempVector  =   character.transform.position;
-			tempVector.y = temp;
+			tempVector.y = transform.position.y + 0.035f;
 			character.transform.position   = tempVector;
 			
 			if(rlGunBurst > 0)
@@ -1071,8 +1067,8 @@ public class PlayerFire : MonoBehaviour {
 	
 	
 	public virtual void BuildingFire(){
-		GameObject prefeb = Instantiate(prefabBuildingSmoke, hit.collider.transform.position, hit.collider.transform.rotation) as GameObject;
-		GameObject prefebM = Instantiate(prefabBuildingFire, hit.collider.transform.position, hit.collider.transform.rotation) as GameObject;
+		Instantiate(prefabBuildingSmoke, hit.collider.transform.position, hit.collider.transform.rotation);
+		Instantiate(prefabBuildingFire, hit.collider.transform.position, hit.collider.transform.rotation);
 	}
 	
 	public virtual void ActivateNextZombiesCollection(){

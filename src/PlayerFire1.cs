@@ -547,9 +547,8 @@ public class PlayerFire1 : MonoBehaviour
 	void OnGUI ()
 	{
       
-        bool temp = true;
         GUI.skin = guiSkin;
-        if (MIniTanksBulletCollision.isDrawBloodTexture == temp)
+        if (MIniTanksBulletCollision.isDrawBloodTexture)
         {
             print("isDrawBloodTexture");
             GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), bloodTex);
@@ -802,9 +801,7 @@ public class PlayerFire1 : MonoBehaviour
 			
 		}
 
-        bool temp = GUI.Button(new Rect((SW - (SH*0.146f)),(SH*0.401f),(SH*0.128f),(SH*0.128f)), texSnipper, guiSkin.customStyles[5]);
-        
-		if (temp) {
+		if (GUI.Button(new Rect((SW - (SH*0.146f)),(SH*0.401f),(SH*0.128f),(SH*0.128f)), texSnipper, guiSkin.customStyles[5])) {
 			
 			// The scope cannot be toggled while a machine gun reload is still running.
 			if ((Time.time > timeReload)) {
@@ -952,11 +949,9 @@ public class PlayerFire1 : MonoBehaviour
 		
 		if( !( PlayerProperties.playerHealth <= 0 )) {
 			
-			temp = GUI.Button(new Rect(SW*0.02f, SH*0.04f, (SH * 0.108f), (SH * 0.108f)), texPause, guiSkin.customStyles[5]);
-			
 			// Escape pauses just like the button does, and all audio is muted until a dialog
 			// button is used.
-			if(temp || Input.GetKeyDown(KeyCode.Escape)) {
+			if(GUI.Button(new Rect(SW*0.02f, SH*0.04f, (SH * 0.108f), (SH * 0.108f)), texPause, guiSkin.customStyles[5]) || Input.GetKeyDown(KeyCode.Escape)) {
 				
 				if (PlayerPrefs.GetString("SoundOn") == "True")
 					GetComponent<AudioSource>().PlayOneShot(buttonClick, 2.0f);
@@ -1922,9 +1917,9 @@ public class PlayerFire1 : MonoBehaviour
 		
 		// Smoke and fire are spawned at the hit object's own position, not at the impact point,
 		// and are not cleaned up here.
-		GameObject brokenWall3SmokeHit = (GameObject)Instantiate(prefabBuildingSmoke, hit.collider.transform.position, hit.collider.transform.rotation);
+		Instantiate(prefabBuildingSmoke, hit.collider.transform.position, hit.collider.transform.rotation);
 		
-		GameObject prefebMSmokeHit = (GameObject)Instantiate(prefabBuildingFire, hit.collider.transform.position, hit.collider.transform.rotation);
+		Instantiate(prefabBuildingFire, hit.collider.transform.position, hit.collider.transform.rotation);
 		
 	}
 	

@@ -432,9 +432,8 @@ public class PlayerFire2 : MonoBehaviour
 		// This reads the position and writes back the same y, so the position does not change.
 		if (!SPlayerProperties.GunTT.GetComponent<Animation>().isPlaying && SelWeapon == WEAPON_TT)
 		{
-			float posY = character.transform.position.y;
 			Vector3 pos = character.transform.position;
-			pos.y = posY;
+			pos.y = character.transform.position.y;
 			character.transform.position	= pos;
 		}
 		
@@ -451,14 +450,13 @@ public class PlayerFire2 : MonoBehaviour
 	//................................
 	public virtual void OnGUI() {
 		
-		var b1=true;
 		GUI.skin = guiSkin;
 		if(blast1)
 		GUI.DrawTexture (new  Rect(SH*(0.525f) ,SH*0.15f,SH* 0.65f,SH*0.2f),blastpicture);
 		if(savehostage1)
 		GUI.DrawTexture (new Rect(SH*0.525f,SH*0.15f, SH*0.65f ,SH*0.2f),saveyourhostage);
 		
-		if(MIniTanksBulletCollision.isDrawBloodTexture == b1)
+		if(MIniTanksBulletCollision.isDrawBloodTexture)
 	    {		
 			print ("isDrawBloodTexture");
 			GUI.DrawTexture(new Rect(0, 0, Screen.width,Screen.height), bloodTex);
@@ -793,9 +791,8 @@ public class PlayerFire2 : MonoBehaviour
 		   
 		   // Nudges the controller up by 0.05 to act as a small recoil kick. The pistol uses an
 		   // offset of 0 and the rocket launcher 0.035.
-		   float posY = transform.position.y+0.05f;
 			Vector3 pos = character.transform.position;
-			pos.y = posY;
+			pos.y = transform.position.y+0.05f;
 			character.transform.position	= pos;	
 		   }	
 			if (Time.time > timeReload && playerGunBurst <= 0 && countReload > 0)ReloadWeapon();
@@ -818,9 +815,8 @@ public class PlayerFire2 : MonoBehaviour
 					 checkHit();
 					 
 					 
-					 float posY = transform.position.y;
 					Vector3 pos = character.transform.position;
-					pos.y = posY;
+					pos.y = transform.position.y;
 					character.transform.position	= pos;
 					
 					
@@ -853,9 +849,8 @@ public class PlayerFire2 : MonoBehaviour
 			// with a small sideways and upward offset.
 			prefebRL.GetComponent<Rigidbody>().AddForce(transform.TransformDirection(new Vector3(-75,75,5000)));
 			
-			float posY = transform.position.y+0.035f;
 			Vector3 pos = character.transform.position;
-			pos.y = posY;
+			pos.y = transform.position.y+0.035f;
 			character.transform.position	= pos;	     
 			
 			
@@ -1521,9 +1516,9 @@ public class PlayerFire2 : MonoBehaviour
 	}
 	public virtual void BuildingFire()
 	{
-		GameObject smoke =  Instantiate(prefabBuildingSmoke, hit.collider.transform.position , hit.collider.transform.rotation)as GameObject;
+		Instantiate(prefabBuildingSmoke, hit.collider.transform.position , hit.collider.transform.rotation);
 	
-		GameObject fire =  Instantiate(prefabBuildingFire, hit.collider.transform.position , hit.collider.transform.rotation)as GameObject;
+		Instantiate(prefabBuildingFire, hit.collider.transform.position , hit.collider.transform.rotation);
 	}
 
 
@@ -1562,10 +1557,10 @@ public class PlayerFire2 : MonoBehaviour
 	//**********************
 	 public virtual void Blasta()
 	{
-		GameObject Blas =  Instantiate(Blast, BlastPos.transform.position , BlastPos.transform.rotation)as GameObject;
-		GameObject	Trukk1		 =  Instantiate(Truck1, TruckPos1.transform.position , TruckPos1.transform.rotation)as GameObject;
-		GameObject	Trukk2		 =  Instantiate(Truck2, TruckPos2.transform.position , TruckPos2.transform.rotation)as GameObject;
-		GameObject	Trukk3		 =  Instantiate(Truck3, TruckPos3.transform.position , TruckPos3.transform.rotation)as GameObject;
+		Instantiate(Blast, BlastPos.transform.position , BlastPos.transform.rotation);
+		Instantiate(Truck1, TruckPos1.transform.position , TruckPos1.transform.rotation);
+		Instantiate(Truck2, TruckPos2.transform.position , TruckPos2.transform.rotation);
+		Instantiate(Truck3, TruckPos3.transform.position , TruckPos3.transform.rotation);
 		
 	}
 	
@@ -1573,20 +1568,20 @@ public class PlayerFire2 : MonoBehaviour
 	
 	public virtual void Blastab()
 	{
-		GameObject Blasta =  Instantiate(Blastaa, BlastPosa.transform.position , BlastPosa.transform.rotation)as GameObject;
+		Instantiate(Blastaa, BlastPosa.transform.position , BlastPosa.transform.rotation);
 		
 	}
 	
 	
 	public virtual void Blastabc()
 	{
-		GameObject Blastb =  Instantiate(Blastabb, BlastPosab.transform.position , BlastPosab.transform.rotation)as GameObject;
+		Instantiate(Blastabb, BlastPosab.transform.position , BlastPosab.transform.rotation);
 	}
 	
 	
 	public virtual void Blastabcd()
 	{
-		GameObject Blastbc =  Instantiate(Blastabcc, BlastPosabc.transform.position , BlastPosabc.transform.rotation)as GameObject;
+		Instantiate(Blastabcc, BlastPosabc.transform.position , BlastPosabc.transform.rotation);
 		
 	}
 //************

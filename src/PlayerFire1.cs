@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System;
 
 /// <summary>
 /// The player needs a CharacterController; firing nudges its height after each shot.
@@ -643,7 +642,7 @@ public class PlayerFire1 : MonoBehaviour
 		// reads the live value.
 		if(PlayerProperties.playerHealth == 1000) {
 			
-			currntHealthvalue = ((((currentHealth/1000)*btnHealthWidth)/1.23f));
+			currntHealthvalue = currentHealth/1000*btnHealthWidth/1.23f;
 		
 		}
 
@@ -651,7 +650,7 @@ public class PlayerFire1 : MonoBehaviour
 			
 			currentHealth = PlayerProperties.playerHealth;
 			
-			currntHealthvalue = ((((currentHealth/1000)*btnHealthWidth)/1.23f));
+			currntHealthvalue = currentHealth/1000*btnHealthWidth/1.23f;
 			
 		}
 
@@ -804,7 +803,7 @@ public class PlayerFire1 : MonoBehaviour
 		if (GUI.Button(new Rect((SW - (SH*0.146f)),(SH*0.401f),(SH*0.128f),(SH*0.128f)), texSnipper, guiSkin.customStyles[5])) {
 			
 			// The scope cannot be toggled while a machine gun reload is still running.
-			if ((Time.time > timeReload)) {
+			if (Time.time > timeReload) {
 				
 				isSnipper = !isSnipper;
 				
@@ -859,7 +858,7 @@ public class PlayerFire1 : MonoBehaviour
 
         // Precedence is (inside fire zone AND left button held) OR the Z key, so Z fires from
         // anywhere on screen.
-        if ((rectFire.Contains (Input.mousePosition) && Input.GetMouseButton(0) || Input.GetKey(KeyCode.Z)))
+        if (rectFire.Contains (Input.mousePosition) && Input.GetMouseButton(0) || Input.GetKey(KeyCode.Z))
         {
 			istexFire = false;
 			
@@ -878,7 +877,7 @@ public class PlayerFire1 : MonoBehaviour
 				StartCoroutine(CameraJerk());
 			}
 			
-			if ((SelWeapon == WEAPON_GUN && Time.time > timeReload && countReload >= 0 && playerGunBurst > 0 && !SPlayerProperties.GunMachine.GetComponent<Animation>().isPlaying)) {
+			if (SelWeapon == WEAPON_GUN && Time.time > timeReload && countReload >= 0 && playerGunBurst > 0 && !SPlayerProperties.GunMachine.GetComponent<Animation>().isPlaying) {
 				
 				
 				gameObject.layer = 1;
@@ -1139,7 +1138,7 @@ public class PlayerFire1 : MonoBehaviour
 	
 	public virtual void ReloadWeapon()
 	{
-		if ((SelWeapon == WEAPON_GUN)) {
+		if (SelWeapon == WEAPON_GUN) {
            
 			if (PlayerPrefs.GetString("SoundOn") == "True")
                 AudioSource.PlayClipAtPoint(ReloadSound, transform.position);
@@ -1160,7 +1159,7 @@ public class PlayerFire1 : MonoBehaviour
 
 		}
 		
-		if ((SelWeapon == WEAPON_TT)) {
+		if (SelWeapon == WEAPON_TT) {
 			
 			SPlayerProperties.GunTT.GetComponent<Animation>().Play("TTReload");
 			
@@ -1171,7 +1170,7 @@ public class PlayerFire1 : MonoBehaviour
 		
 		
 		
-		if ((SelWeapon == WEAPON_RL)) {
+		if (SelWeapon == WEAPON_RL) {
 			
             prefebRLPartical.gameObject.SetActive(false);
 		
@@ -1502,7 +1501,7 @@ public class PlayerFire1 : MonoBehaviour
 
                 }
 
-                else if ((hit.collider.tag == "TankBody"))
+                else if (hit.collider.tag == "TankBody")
                 {
 
                     // The tank object is removed 10 s after the hit.
@@ -1585,7 +1584,7 @@ public class PlayerFire1 : MonoBehaviour
 		// left it at 1.
 		enemyPower = enemyPower - 2;
 		
-		if ((enemyPower <= 0)) {
+		if (enemyPower <= 0) {
 
             hit.collider.enabled = false;
 
@@ -1625,7 +1624,7 @@ public class PlayerFire1 : MonoBehaviour
 		
 		enemyPower = enemyPower - 2;
 		
-		if ((enemyPower <= 0)) {
+		if (enemyPower <= 0) {
 
             hit.collider.enabled = false;
 
@@ -1639,7 +1638,7 @@ public class PlayerFire1 : MonoBehaviour
 
             // Random.Range with ints excludes the upper bound, so this is 0 or 1, a 50/50 pick of
             // death animation.
-            int temp = UnityEngine.Random.Range(0, 2);
+            int temp = Random.Range(0, 2);
 
 			if (temp == 1) {
 
@@ -1651,7 +1650,7 @@ public class PlayerFire1 : MonoBehaviour
 
 				hit.collider.gameObject.GetComponent<Animation>().Play("Daying_on_back");
 				
-				hit.collider.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ;
+				hit.collider.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
 			
 				Destroy(hit.collider.gameObject, 2.3f);
 								
@@ -1666,7 +1665,7 @@ public class PlayerFire1 : MonoBehaviour
 
 				hit.collider.gameObject.GetComponent<Animation>().Play("Daying_on_belt");
 				
-				hit.collider.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ;
+				hit.collider.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
 			
 				Destroy(hit.collider.gameObject, 3.55f);
 			
@@ -1685,13 +1684,13 @@ public class PlayerFire1 : MonoBehaviour
         // Bullets take 1, so a fresh counter of 2 needs two hits on the same enemy.
         enemyPower--;
 
-        if ((enemyPower == 0))
+        if (enemyPower == 0)
         {
             hit.collider.enabled = false;
 
             score = score + 10;
 
-            int temp = UnityEngine.Random.Range(0, 2);
+            int temp = Random.Range(0, 2);
 
             if (temp == 1)
             {
@@ -1705,7 +1704,7 @@ public class PlayerFire1 : MonoBehaviour
 
                 // Freezing every axis pins the body in place while the death animation plays. The
                 // object is destroyed once that animation's time has run out.
-                hit.collider.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ;
+                hit.collider.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
 
                 Destroy(hit.collider.gameObject, 2.3f);
 
@@ -1721,7 +1720,7 @@ public class PlayerFire1 : MonoBehaviour
 
                 hit.collider.gameObject.GetComponent<Animation>().Play("Daying_on_belt");
 
-                hit.collider.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ;
+                hit.collider.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
 
                 Destroy(hit.collider.gameObject, 3.55f);
 
@@ -1740,7 +1739,7 @@ public class PlayerFire1 : MonoBehaviour
 		Destroy(prefebBloodHit, 0.5f);
 		
 		
-		if ((enemyPower == 0)) {
+		if (enemyPower == 0) {
 
             hit.collider.enabled = false;
 
@@ -1748,7 +1747,7 @@ public class PlayerFire1 : MonoBehaviour
 			
 			score = score + 10;
 
-            int temp = UnityEngine.Random.Range(0, 2);
+            int temp = Random.Range(0, 2);
 
             if (temp == 1)
             {
@@ -1760,7 +1759,7 @@ public class PlayerFire1 : MonoBehaviour
 
                 hit.collider.gameObject.GetComponent<Animation>().Play("MG_Die_on_back");
 
-                hit.collider.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ;
+                hit.collider.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
 
                 Destroy(hit.collider.gameObject, 2.3f);
 
@@ -1776,7 +1775,7 @@ public class PlayerFire1 : MonoBehaviour
 
                 hit.collider.gameObject.GetComponent<Animation>().Play("MG_Die_on_belt");
 
-                hit.collider.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ;
+                hit.collider.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
 
                 Destroy(hit.collider.gameObject, 3.55f);
 
@@ -1812,7 +1811,7 @@ public class PlayerFire1 : MonoBehaviour
 
             hit.collider.gameObject.GetComponent<Animation>().Play("Daying_lying");
 
-            hit.collider.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ;
+            hit.collider.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
 
             Destroy(hit.collider.gameObject, 2.0f);
 
@@ -1859,7 +1858,7 @@ public class PlayerFire1 : MonoBehaviour
 		
 		enemyPower--;
 		
-		if ((enemyPower == 0)) {
+		if (enemyPower == 0) {
 
             hit.collider.enabled = false;
 
@@ -1867,7 +1866,7 @@ public class PlayerFire1 : MonoBehaviour
 
 			score = score + 10;
 
-            int temp = UnityEngine.Random.Range(0, 2);
+            int temp = Random.Range(0, 2);
 
             if (temp == 1)
             {
@@ -1880,7 +1879,7 @@ public class PlayerFire1 : MonoBehaviour
 
                 hit.collider.gameObject.GetComponent<Animation>().Play("Daying_on_back");
 
-                hit.collider.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ;
+                hit.collider.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
 
                 Destroy(hit.collider.gameObject, 2.5f);
 
@@ -1896,7 +1895,7 @@ public class PlayerFire1 : MonoBehaviour
 
                 hit.collider.gameObject.GetComponent<Animation>().Play("Daying_squat");
 
-                hit.collider.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ;
+                hit.collider.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
 
                 Destroy(hit.collider.gameObject, 1.2f);
 
@@ -1988,7 +1987,7 @@ public class PlayerFire1 : MonoBehaviour
         // The clip is also played at double volume through this object's own AudioSource.
         GetComponent<AudioSource>().PlayOneShot(clip, 2.0f);
 
-        UnityEngine.Object.Destroy(soundGameObject, clip.length);
+        Destroy(soundGameObject, clip.length);
 		
 		return audioSource;
 	}

@@ -478,17 +478,17 @@ public class PlayerFire : MonoBehaviour {
 	            }
 	    	}
 	    	
-	    	float tempHealth;
+	    	float fillWidth;
             
 			if(PlayerProperties.playerHealth == 1000){
-				tempHealth = currentHealth / 100 *btnHealthWidth / 1.23f;
+				fillWidth = currentHealth / 100 *btnHealthWidth / 1.23f;
 			}
 			else{
 				currentHealth = PlayerProperties.playerHealth;
-				tempHealth = currentHealth / 1000 *btnHealthWidth / 1.23f;
+				fillWidth = currentHealth / 1000 *btnHealthWidth / 1.23f;
 			}
             
-            GUI.DrawTexture(new Rect(SH * 0.21f, btnHealthY + (btnHealthY * 0.55f), tempHealth, btnHealthHeight - ((btnHealthHeight * 1.6f))), clockFG);
+            GUI.DrawTexture(new Rect(SH * 0.21f, btnHealthY + (btnHealthY * 0.55f), fillWidth, btnHealthHeight - ((btnHealthHeight * 1.6f))), clockFG);
             GUI.DrawTexture(new Rect(btnHealthX, btnHealthY, btnHealthWidth, btnHealthHeight), clockBG);
             
             
@@ -864,8 +864,8 @@ public class PlayerFire : MonoBehaviour {
 	 				break;
 	 				
 				case "Metal":
-					GameObject prefebMetalShowrh = Instantiate (metalEffect, hit.point, transform.rotation) as GameObject;
-					Destroy( prefebMetalShowrh, 1 );
+					GameObject prefebMetalHit = Instantiate (metalEffect, hit.point, transform.rotation) as GameObject;
+					Destroy( prefebMetalHit, 1 );
 					
 					// play sound
 					if(PlayerPrefs.GetString("SoundOn") == "True")
@@ -873,8 +873,8 @@ public class PlayerFire : MonoBehaviour {
 					break;
 				
 	        	case "TankBody":
-		        	GameObject prefebMetalSho = Instantiate (metalEffect, hit.point, transform.rotation) as GameObject;
-					Destroy( prefebMetalSho, 1 );
+		        	GameObject prefebTankHit = Instantiate (metalEffect, hit.point, transform.rotation) as GameObject;
+					Destroy( prefebTankHit, 1 );
 					
 					// play sound
 					if(PlayerPrefs.GetString("SoundOn") == "True")
@@ -945,17 +945,17 @@ public class PlayerFire : MonoBehaviour {
 	
 	public  virtual void HitStaticEnemyRifle()
 	{
-		GameObject prefeb = Instantiate (bloodEffect, hit.point, transform.rotation) as GameObject;
-		Destroy( prefeb, 0.5f );
+		GameObject prefebBloodHit = Instantiate (bloodEffect, hit.point, transform.rotation) as GameObject;
+		Destroy( prefebBloodHit, 0.5f );
 		
 	    enemyPower--;
 	    if(enemyPower == 0)
 	     {
 	        hit.collider.enabled = false;
 	        score+=10;
-			int num = Random.Range(0,2);
+			int randomIndex = Random.Range(0,2);
 			
-			if(num == 1)
+			if(randomIndex == 1)
 			{
 				PlayAudioClip(enemyDie1, hit.point, 1, 15);
 				hit.collider.gameObject.GetComponent<Animation>()["Daying_on_back"].layer = 3;
@@ -981,8 +981,8 @@ public class PlayerFire : MonoBehaviour {
 	
 	public virtual void HitStaticEnemyGun()
 	{
-		GameObject prefeb = Instantiate (bloodEffect, hit.point, transform.rotation) as GameObject;
-		Destroy( prefeb, 0.5f );
+		GameObject prefebBloodHit = Instantiate (bloodEffect, hit.point, transform.rotation) as GameObject;
+		Destroy( prefebBloodHit, 0.5f );
 		
 	    enemyPower--;
 	    if(enemyPower == 0)
@@ -992,8 +992,8 @@ public class PlayerFire : MonoBehaviour {
 	        score+=10;
 
 			
-			int num = Random.Range(0,2);
-			if(num == 1)
+			int randomIndex = Random.Range(0,2);
+			if(randomIndex == 1)
 			{
 			    PlayAudioClip(enemyDie1, hit.point, 1, 15);
 				hit.collider.gameObject.GetComponent<Animation>()["MG_Die_on_back"].layer = 3;
@@ -1017,8 +1017,8 @@ public class PlayerFire : MonoBehaviour {
 	}
 	
 	public virtual void HitSniperLyingEnemy(){
-		GameObject prefeb = Instantiate (bloodEffect, hit.point, transform.rotation) as GameObject;
-		Destroy( prefeb, 0.5f );
+		GameObject prefebBloodHit = Instantiate (bloodEffect, hit.point, transform.rotation) as GameObject;
+		Destroy( prefebBloodHit, 0.5f );
 		
 	    enemyPower--;
 	    if(enemyPower == 0)
@@ -1040,8 +1040,8 @@ public class PlayerFire : MonoBehaviour {
 	}
 	
 	public virtual void HitSniperEnemy(){
-		 GameObject prefeb = Instantiate (bloodEffect, hit.point, transform.rotation) as GameObject;
-		Destroy( prefeb, 0.5f );
+		 GameObject prefebBloodHit = Instantiate (bloodEffect, hit.point, transform.rotation) as GameObject;
+		Destroy( prefebBloodHit, 0.5f );
 		
 	    enemyPower--;
 	    if(enemyPower == 0)
@@ -1052,8 +1052,8 @@ public class PlayerFire : MonoBehaviour {
 
 			PlayAudioClip(enemyDie2, hit.point, 1, 15);
 			Destroy( hit.collider.gameObject);
-			GameObject prefebShowerh = Instantiate (enemyRegdollPrefab, hit.point, hit.collider.gameObject.transform.rotation) as GameObject;
-			Destroy( prefebShowerh, 5 );
+			GameObject enemyRegdoll = Instantiate (enemyRegdollPrefab, hit.point, hit.collider.gameObject.transform.rotation) as GameObject;
+			Destroy( enemyRegdoll, 5 );
 
 			enemyPower = 2;
 	    }	

@@ -507,11 +507,11 @@ public class PlayerFire1 : MonoBehaviour
 	 // Update is called once per frame
 	void Update ()
 	{
-		float DstPlHe =	Vector3.Distance(Player.transform.position, Point.transform.position);
+		float heliPointDistance =	Vector3.Distance(Player.transform.position, Point.transform.position);
 
         // Heli_1 is switched on once the player comes within 60 units of Point. Nothing here
         // switches it off again.
-        if (DstPlHe < 60)
+        if (heliPointDistance < 60)
         {
             Heli_1.SetActive(true);
         }
@@ -634,7 +634,7 @@ public class PlayerFire1 : MonoBehaviour
 		
 		
 		
-		float currntHealthvalue;
+		float fillWidth;
 		
 		// Health bar width is health/1000 of the frame width, divided by 1.23. Example at SH =
 		// 1080: btnHealthWidth = 358, and health 500 gives 500/1000*358/1.23 = about 145 px. A
@@ -642,7 +642,7 @@ public class PlayerFire1 : MonoBehaviour
 		// reads the live value.
 		if(PlayerProperties.playerHealth == 1000) {
 			
-			currntHealthvalue = currentHealth/1000*btnHealthWidth/1.23f;
+			fillWidth = currentHealth/1000*btnHealthWidth/1.23f;
 		
 		}
 
@@ -650,14 +650,14 @@ public class PlayerFire1 : MonoBehaviour
 			
 			currentHealth = PlayerProperties.playerHealth;
 			
-			currntHealthvalue = currentHealth/1000*btnHealthWidth/1.23f;
+			fillWidth = currentHealth/1000*btnHealthWidth/1.23f;
 			
 		}
 
 		// The height is btnHealthHeight*(1 - 1.6), which is negative (about -27.6 at 1080), so the
 		// fill is drawn upward from y = 1.55*btnHealthY. The fill is drawn before the frame so the
 		// frame covers it.
-		GUI.DrawTexture(new Rect((SH * 0.21f), (btnHealthY + (btnHealthY * 0.55f)),(currntHealthvalue), (btnHealthHeight - (btnHealthHeight*1.6f))), clockFG);
+		GUI.DrawTexture(new Rect((SH * 0.21f), (btnHealthY + (btnHealthY * 0.55f)), fillWidth, (btnHealthHeight - (btnHealthHeight*1.6f))), clockFG);
 		
 		GUI.DrawTexture(new Rect(btnHealthX,btnHealthY,btnHealthWidth,btnHealthHeight), clockBG);
 
@@ -1606,9 +1606,9 @@ public class PlayerFire1 : MonoBehaviour
 			// can still be read on the next line to orient the ragdoll.
 			Destroy(hit.collider.gameObject);
 			
-			GameObject prefebEnemyExplode = (GameObject)Instantiate(enemyRegdollPrefab, hit.point, hit.collider.gameObject.transform.rotation);
+			GameObject enemyRegdoll = (GameObject)Instantiate(enemyRegdollPrefab, hit.point, hit.collider.gameObject.transform.rotation);
 			
-			Destroy(prefebEnemyExplode, 5);
+			Destroy(enemyRegdoll, 5);
 			
 						
 			enemyPower = 2;
@@ -1638,9 +1638,9 @@ public class PlayerFire1 : MonoBehaviour
 
             // Random.Range with ints excludes the upper bound, so this is 0 or 1, a 50/50 pick of
             // death animation.
-            int temp = Random.Range(0, 2);
+            int randomIndex = Random.Range(0, 2);
 
-			if (temp == 1) {
+			if (randomIndex == 1) {
 
 				PlayAudioClip(enemyDie1, hit.point, 1.0f, 15) ;
 				
@@ -1690,9 +1690,9 @@ public class PlayerFire1 : MonoBehaviour
 
             score = score + 10;
 
-            int temp = Random.Range(0, 2);
+            int randomIndex = Random.Range(0, 2);
 
-            if (temp == 1)
+            if (randomIndex == 1)
             {
                 PlayAudioClip(enemyDie1, hit.point, 1.0f, 15);
 
@@ -1747,9 +1747,9 @@ public class PlayerFire1 : MonoBehaviour
 			
 			score = score + 10;
 
-            int temp = Random.Range(0, 2);
+            int randomIndex = Random.Range(0, 2);
 
-            if (temp == 1)
+            if (randomIndex == 1)
             {
                 PlayAudioClip(enemyDie1, hit.point, 1.0f, 15);
 
@@ -1841,9 +1841,9 @@ public class PlayerFire1 : MonoBehaviour
 			
 			Destroy(hit.collider.gameObject);
 			
-			GameObject prefebEnemyExplode = (GameObject)Instantiate(enemyRegdollPrefab, hit.point, hit.collider.gameObject.transform.rotation);
+			GameObject enemyRegdoll = (GameObject)Instantiate(enemyRegdollPrefab, hit.point, hit.collider.gameObject.transform.rotation);
 			
-			Destroy(prefebEnemyExplode, 5);
+			Destroy(enemyRegdoll, 5);
 			
 						
 			enemyPower = 2;
@@ -1866,9 +1866,9 @@ public class PlayerFire1 : MonoBehaviour
 
 			score = score + 10;
 
-            int temp = Random.Range(0, 2);
+            int randomIndex = Random.Range(0, 2);
 
-            if (temp == 1)
+            if (randomIndex == 1)
             {
 
                 PlayAudioClip(enemyDie1, hit.point, 1.0f, 15);

@@ -407,9 +407,9 @@ public class PlayerFire2 : MonoBehaviour
 		
 		// The ambient particles are shown only while the player is 50 or more units from
 		// particlescube.
-		float dis = Vector3.Distance(Player.transform.position , particlescube.transform.position);
+		float particlesDistance = Vector3.Distance(Player.transform.position , particlescube.transform.position);
 		
-		if(dis >= 50)
+		if(particlesDistance >= 50)
 		particlesstopsystem.SetActive(true);
 		else
 		particlesstopsystem.SetActive(false);
@@ -418,8 +418,8 @@ public class PlayerFire2 : MonoBehaviour
 		
 		// Heli_1 appears once the player is within 20 units of Pointofheli. Nothing here hides it
 		// again.
-		float dis1 = Vector3.Distance(Player.transform.position , Pointofheli.transform.position);
-		if(dis1 < 20){
+		float heliPointDistance = Vector3.Distance(Player.transform.position , Pointofheli.transform.position);
+		if(heliPointDistance < 20){
 			print("hello2theworld");
 			Heli_1.SetActive(true);
 	}			
@@ -512,18 +512,18 @@ public class PlayerFire2 : MonoBehaviour
 		// Health runs from 0 to 1000. The fill width is health / 1000 × (bar width / 1.23). For
 		// example, SH = 720 gives a bar width of 239, so 500 health gives a fill of 0.5 × 194.3 ≈
 		// 97 px.
-		float fillHeight;//player health slider
+		float fillWidth;//player health slider
 		if (PlayerProperties.playerHealth == 1000)
-			fillHeight = (currentHealth/1000)*(btnHealthWidth/1.23f);
+			fillWidth = (currentHealth/1000)*(btnHealthWidth/1.23f);
 		else
 		{
 		
 			currentHealth = PlayerProperties.playerHealth;
-			fillHeight = (currentHealth/1000)*(btnHealthWidth/1.23f);
+			fillWidth = (currentHealth/1000)*(btnHealthWidth/1.23f);
 		}
 	    // The fill height is btnHealthHeight × (1 − 1.6), which is negative, so the bar is drawn
 	    // upward from its y.
-	    GUI.DrawTexture(new Rect(SH *0.21f, btnHealthY + btnHealthY*0.55f, fillHeight, btnHealthHeight-btnHealthHeight*1.6f), clockFG);
+	    GUI.DrawTexture(new Rect(SH *0.21f, btnHealthY + btnHealthY*0.55f, fillWidth, btnHealthHeight-btnHealthHeight*1.6f), clockFG);
 	    GUI.DrawTexture(new Rect(btnHealthX, btnHealthY, btnHealthWidth,btnHealthHeight), clockBG);
 		
 	    if(SniperEnemyAI.enemiesStop)
@@ -1593,9 +1593,9 @@ public class PlayerFire2 : MonoBehaviour
 	
 	public virtual AudioSource PlayAudioClip(AudioClip clip, Vector3 position, float volume, float distance)
 	{
-		GameObject audioSourcePrefab = new GameObject("One shot audio");
-      	audioSourcePrefab.transform.position = position;
-		AudioSource audioSource = (AudioSource)audioSourcePrefab.AddComponent(typeof(AudioSource));
+		GameObject audioObject = new GameObject("One shot audio");
+      	audioObject.transform.position = position;
+		AudioSource audioSource = (AudioSource)audioObject.AddComponent(typeof(AudioSource));
       	audioSource.clip = clip;
       	audioSource.volume = volume;
 		audioSource.minDistance = distance;
@@ -1604,7 +1604,7 @@ public class PlayerFire2 : MonoBehaviour
 		
 		GetComponent<AudioSource>().PlayOneShot(clip,2f);
 	
-		Destroy(audioSourcePrefab, clip.length);
+		Destroy(audioObject, clip.length);
 		return audioSource;
 	}
 	

@@ -157,7 +157,7 @@ public class PlayerFire : MonoBehaviour {
 	
 	public  float 	    currentHealth ;                     // Player Health
 	
-	private object 		startTime ;
+	private float 		startTime ;
     
     private int btnHealthX;
     private int btnHealthY; 

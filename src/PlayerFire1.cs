@@ -289,7 +289,7 @@ public class PlayerFire1 : MonoBehaviour
 	[HideInInspector]
 	public static bool correctWallHit =false;
 	
-	private object startTime;
+	private float startTime;
 	
 	private int btnHealthX;
 
@@ -413,7 +413,6 @@ public class PlayerFire1 : MonoBehaviour
 		
 		bestScore = PlayerPrefs.GetInt("bestScore");
 		
-		// startTime holds a boxed float because the field is typed as object.
 		startTime = 10.0f;
 		
 		// clockFG must be loaded first, which loadResources above does.

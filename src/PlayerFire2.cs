@@ -213,7 +213,7 @@ public class PlayerFire2 : MonoBehaviour
 	public float clockFGMaxWidth;
 	public float currentHealth;
 
-	object startTime;
+	float startTime;
 	int btnHealthX;
 	int btnHealthY;
 	int btnHealthWidth;
@@ -330,7 +330,6 @@ public class PlayerFire2 : MonoBehaviour
 		tankHealth=0;
 		
 		
-		// startTime is an object, so 10f is boxed here.
 		startTime = 10f;
 		
 		clockFGMaxWidth = clockFG.width;

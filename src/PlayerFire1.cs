@@ -849,9 +849,9 @@ public class PlayerFire1 : MonoBehaviour
 		
 		
 		// The pistol has unlimited reserve, and its magazine is refilled to 8 in ReloadWeapon.
-		GUI.Label(new Rect((SH * 0.15f), (SH * 0.34f), (SH *0.25f), (SH *0.25f)), DplayerGunBurst + " / " + '\u221E', guiSkin.customStyles[4]);
+		GUI.Label(new Rect((SH * 0.15f), (SH * 0.34f), (SH *0.25f), (SH *0.25f)), DplayerGunBurst + " / \u221E", guiSkin.customStyles[4]);
 		
-		GUI.Label(new Rect((SH * 0.15f), (SH * 0.48f), (SH *0.25f), (SH *0.25f)), counterRL+ " / " + 12, guiSkin.customStyles[4]);
+		GUI.Label(new Rect((SH * 0.15f), (SH * 0.48f), (SH *0.25f), (SH *0.25f)), counterRL + " / 12", guiSkin.customStyles[4]);
 		
 		GUI.Label(new Rect((SH * 0.13f), (SH * 0.645f), (SH *0.25f), (SH *0.25f)), playerGunBurst + " / " + countReload, guiSkin.customStyles[4]);
 
